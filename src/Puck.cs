@@ -116,7 +116,7 @@ namespace EllaVel
             {
                 Position.X =  RoomRect.Left;
 
-                if(Math.Abs(Velocity.X) >= _collisionThreshold && OnCollision != null)
+                if(Math.Abs(Velocity.X) > _collisionThreshold && OnCollision != null)
                 {
                 // if our setter is not null invoke the delegate, passing in appropriate data.
                     OnCollision(new PuckEventArg(Velocity.X, Edge.Left));
