@@ -11,7 +11,7 @@ namespace EllaVel
 
         internal Puck _puck;
 
-        internal Timer _timer;
+        Timer _timer;
 
         // last hard hit, e.g. "Bottom 612.3", drawn in the room's top-left corner
         internal string _lastHit = "";
