@@ -69,7 +69,7 @@ namespace EllaVel
         public void Draw(Graphics gfx)
         {
             // yep that's how easy it is
-            gfx.FillEllipse(new SolidBrush(Color.Red), Dimensions);
+            gfx.FillEllipse(Brushes.Red, Dimensions);
         }
 
         /// <summary>
