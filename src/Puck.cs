@@ -74,15 +74,15 @@ namespace EllaVel
 
         /// <summary>
         /// Velocity changes before position, so this step's gravity already moves the puck. Gravity
-        /// and velocity must use the same time unit as msElapse.
+        /// and velocity must use the same time unit as elapsed.
         /// </summary>
-        public void Update(float msElapse)
+        public void Update(float elapsed)
         {
-            Velocity.X += Gravity.X * msElapse;
-            Velocity.Y += Gravity.Y * msElapse;
+            Velocity.X += Gravity.X * elapsed;
+            Velocity.Y += Gravity.Y * elapsed;
             
-            Position.X += Velocity.X * msElapse;
-            Position.Y += Velocity.Y * msElapse;
+            Position.X += Velocity.X * elapsed;
+            Position.Y += Velocity.Y * elapsed;
 
                 
             // Collisions are checked after moving, so the position is pulled back inside before
