@@ -87,7 +87,7 @@ namespace EllaVel
                 
             // Collisions are checked after moving, so the position is pulled back inside before
             // Dimensions is copied from it.
-            CheckForCollision();
+            CheckForCollisionX();
             CheckForCollisionY();
 
             // Position is truncated to whole pixels for drawing only; the float position keeps its
@@ -96,7 +96,7 @@ namespace EllaVel
             Dimensions.Y = (int)Position.Y;
         }
 
-        private void CheckForCollision()
+        private void CheckForCollisionX()
         {
             if(Position.X > RoomRect.Right)
             {
